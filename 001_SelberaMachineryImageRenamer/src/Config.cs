@@ -1,5 +1,3 @@
-using Selbera.Machinery.ImageRenamer.API;
-
 namespace Selbera.Machinery.ImageRenamer
 {
     /// <summary>

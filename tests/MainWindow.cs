@@ -13,7 +13,8 @@ namespace Selbera.Tests
 {
   /// <summary>
   /// Starts the renamer through MainForm.Main, as the program does, in a working directory of its
-  /// own holding a copy of the shipped ImageRenamer.xml, and finds its controls by name.
+  /// own holding copies of the shipped ImageRenamer.xml and Documentation.chm, and finds its
+  /// controls by name.
   /// </summary>
   class MainWindow
   {
@@ -24,10 +25,21 @@ namespace Selbera.Tests
     public MainWindow()
     {
       Directory.CreateDirectory(Folder);
-      File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ImageRenamer.xml"), Preferences);
+      foreach (string shipped in new[] { "ImageRenamer.xml", "Documentation.chm" })
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, shipped), Path.Combine(Folder, shipped));
     }
 
     public string Preferences { get { return Path.Combine(Folder, "ImageRenamer.xml"); } }
+
+    /// <summary>
+    /// Replaces text in the copy of ImageRenamer.xml before the renamer starts.
+    /// </summary>
+    public void Prefer(string from, string to)
+    {
+      string text = File.ReadAllText(Preferences).Replace("\r", "");
+      Assert.Contains(from, text);
+      File.WriteAllText(Preferences, text.Replace(from, to));
+    }
 
     /// <summary>
     /// Runs Main until job has run on the open main window, then closes the window if the job
@@ -69,12 +81,14 @@ namespace Selbera.Tests
 
     /// <summary>
     /// Calls open, which shows a modal window, hands that window to inDialog and closes it if it
-    /// is still open. Returns the window's caption, or null when none opened.
+    /// is still open. Returns the window's caption, or null when none opened; whatever inDialog
+    /// threw is thrown here.
     /// </summary>
     public static string Dialog(Action open, Action<Form> inDialog = null)
     {
       Form[] before = Application.OpenForms.Cast<Form>().ToArray();
       string caption = null;
+      Exception error = null;
       System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
       timer.Tick += (s, e) =>
       {
@@ -82,12 +96,14 @@ namespace Selbera.Tests
         if (dialog == null) return;
         timer.Stop();
         caption = dialog.Text;
-        if (inDialog != null) inDialog(dialog);
+        try { if (inDialog != null) inDialog(dialog); }
+        catch (Exception x) { error = x; }
         if (!dialog.IsDisposed && dialog.Visible) dialog.Close();
       };
       timer.Start();
-      open();
-      timer.Dispose();
+      try { open(); }
+      finally { timer.Dispose(); }
+      if (error != null) throw new Exception("The " + caption + " window failed", error);
       return caption;
     }
   }

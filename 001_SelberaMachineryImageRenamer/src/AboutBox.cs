@@ -117,9 +117,9 @@ namespace Selbera.Machinery.ImageRenamer
       private void AboutBox_Load(object sender, System.EventArgs e)
       {
         // Without this link range the label has no LinkData, so the click handler would pass null
-        // to Process.Start. The range covers characters 0 to 17, which is the whole of the
-        // 18-character label text.
-        m_llblSelbera.Links.Add(0,18,"www.selbera.example");
+        // to Process.Start. The range covers characters 0 to 18, which is the whole of the
+        // 19-character label text.
+        m_llblSelbera.Links.Add(0,19,"www.selbera.example");
       }
 
       private void m_llblSelbera_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

@@ -552,7 +552,7 @@ namespace Selbera.Machinery.ImageRenamer
 
         m_txtList0.Lines = astrFiles;
         
-        m_txtList1.Lines = null;
+        m_txtList1.Lines = new string[0];
 
         DataSet dataset = new DataSet();
 
@@ -591,9 +591,9 @@ namespace Selbera.Machinery.ImageRenamer
 
     private void m_btnRenameFiles_Click(object sender, System.EventArgs e)
     {
-      // The list holds bare file names, so the directory gets a trailing backslash before each
-      // name is appended.
-      string   strDirectory        = m_txtDirectoryPath.Text + @"\";
+      // The list holds bare file names, so the directory gets a trailing directory separator
+      // before each name is appended.
+      string   strDirectory        = m_txtDirectoryPath.Text + Path.DirectorySeparatorChar;
       string[] astrRenameListOld   = m_txtList0.Lines;
       string   strOriginalPath     = "";
       string   strTempNewName      = "";

@@ -26,7 +26,8 @@ namespace Selbera.Tests
     {
       Directory.CreateDirectory(Folder);
       foreach (string shipped in new[] { "ImageRenamer.xml", "Documentation.chm" })
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, shipped), Path.Combine(Folder, shipped));
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_SelberaMachineryImageRenamer", shipped),
+          Path.Combine(Folder, shipped));
     }
 
     public string Preferences { get { return Path.Combine(Folder, "ImageRenamer.xml"); } }
@@ -89,11 +90,14 @@ namespace Selbera.Tests
       Form[] before = Application.OpenForms.Cast<Form>().ToArray();
       string caption = null;
       Exception error = null;
+      int ticks = 0;
       System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
       timer.Tick += (s, e) =>
       {
         Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !before.Contains(f));
-        if (dialog == null) return;
+        // The window gets a few ticks to settle: Mono's file dialog deadlocks when it closes while
+        // its thumbnail thread is still loading the folder.
+        if (dialog == null || ++ticks < 6) return;
         timer.Stop();
         caption = dialog.Text;
         try { if (inDialog != null) inDialog(dialog); }

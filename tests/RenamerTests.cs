@@ -10,9 +10,14 @@ using Xunit;
 
 namespace Selbera.Tests
 {
-  public class RenamerTests
+  public class RenamerTests : IDisposable
   {
     readonly MainWindow window = new MainWindow();
+
+    public void Dispose()
+    {
+      Directory.Delete(window.Folder, true);
+    }
 
     void Click(CheckBox box)
     {
@@ -151,11 +156,18 @@ namespace Selbera.Tests
     {
       string folder = Path.Combine(window.Folder, "picked");
       Directory.CreateDirectory(folder);
-      File.WriteAllText(Path.Combine(folder, "one.jpg"), "");
+      // Not an image: Mono's dialog makes thumbnails of images on a thread that deadlocks or
+      // crashes when the dialog closes before it is done.
+      File.WriteAllText(Path.Combine(folder, "one.txt"), "");
       Action<Form> pick = dialog =>
       {
-        dialog.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(folder, "one.jpg");
-        dialog.Controls.OfType<Button>().Single(button => button.Text == "Open").PerformClick();
+        // As a user does: type the folder and open it, then type the file's name and open that.
+        ComboBox fileName = dialog.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+        Button open = dialog.Controls.OfType<Button>().Single(button => button.Text == "Open");
+        fileName.Text = folder;
+        open.PerformClick();
+        fileName.Text = "one.txt";
+        open.PerformClick();
       };
       window.Run(() =>
       {

@@ -53,7 +53,8 @@ namespace Selbera.Tests
       probe.Stop();
       string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
         "../../../../002_SelberaUtilities/web/start.sh"));
-      Process host = Process.Start(new ProcessStartInfo("bash", script + " " + port) { UseShellExecute = false });
+      Process host = Process.Start(new ProcessStartInfo("bash", script + " " + port)
+        { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(script) });
       try
       {
         Assert.Contains(">FF</string>", Post(port, "ToHex", "255"));

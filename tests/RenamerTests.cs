@@ -146,9 +146,9 @@ namespace Selbera.Tests
         }));
         Assert.Equal("ex: 0001=800x600~Wide.jpg", window.Example);
       });
-      string preferences = File.ReadAllText(window.Preferences);
-      Assert.Contains("<Id>3</Id>\n    <Value>=</Value>", preferences.Replace("\r", ""));
-      Assert.Contains("<Id>landscape</Id>\n    <Value>Wide</Value>", preferences.Replace("\r", ""));
+      string preferences = File.ReadAllText(window.Preferences).Replace("\r", "");
+      Assert.Contains("<Id>3</Id>\n    <Value>=</Value>", preferences);
+      Assert.Contains("<Id>landscape</Id>\n    <Value>Wide</Value>", preferences);
     }
 
     [Fact]

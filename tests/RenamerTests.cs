@@ -80,6 +80,8 @@ namespace Selbera.Tests
         Assert.Equal("ex: OriginalName~L#end.jpg", window.Example);
 
         Click(window.Control<CheckBox>("m_chkOriginalName"));
+        Assert.True(window.Control<CheckBox>("m_chkNumberImages").Checked);
+        Assert.Equal("ex: 0001~L#end.jpg", window.Example);
         Assert.Equal("Action not allowed", MainWindow.Dialog(() => Click(window.Control<CheckBox>("m_chkNumberImages"))));
         Assert.True(window.Control<CheckBox>("m_chkNumberImages").Checked);
         Assert.Equal("ex: 0001~L#end.jpg", window.Example);
@@ -97,6 +99,7 @@ namespace Selbera.Tests
         using (Bitmap bitmap = new Bitmap(image.Width, image.Height))
           bitmap.Save(Path.Combine(folder, image.Name), image.Name.EndsWith("jpg") ? ImageFormat.Jpeg : ImageFormat.Png);
       }
+      File.WriteAllText(Path.Combine(folder, "notes.jpg"), "not an image");
       string[] before = null, after = null;
       window.Run(() =>
       {
@@ -109,7 +112,7 @@ namespace Selbera.Tests
         Assert.Equal("All done", MainWindow.Dialog(() => window.Control<Button>("m_btnRenameFiles").PerformClick()));
         after = window.Control<TextBox>("m_txtList1").Lines;
       });
-      string[] expected = before.Select((name, i) => "trip_000" + i + "_" + name + "_" +
+      string[] expected = before.Select((name, i) => name == "notes.jpg" ? name : "trip_000" + i + "_" + name + "_" +
         (name == "wide.jpg" ? "40x30_L" : name == "tall.png" ? "30x40_P" : "20x20_E") + "_end" + Path.GetExtension(name)).ToArray();
       Assert.Equal(expected, after);
       Assert.Equal(expected.OrderBy(n => n), Directory.GetFiles(folder).Select(Path.GetFileName).Where(n => !n.EndsWith(".txt")).OrderBy(n => n));

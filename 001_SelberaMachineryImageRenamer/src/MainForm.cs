@@ -524,6 +524,8 @@ namespace Selbera.Machinery.ImageRenamer
 
     private void m_chkOriginalName_CheckedChanged(object sender, System.EventArgs e)
     {
+      // Without the original name only the number keeps the new names distinct.
+      if (!m_chkOriginalName.Checked) {m_chkNumberImages.Checked = true;}
       WriteExampleText();
     }
 
@@ -603,6 +605,7 @@ namespace Selbera.Machinery.ImageRenamer
       string   strImageDimensions  = "";
       string   strAspectRatioCode  = "";
       string[] astrRenameListNew   = new string[astrRenameListOld.Length];
+      int      iNotRenamed         = 0;
 
       // The bar's maximum equals the file count, so one step per file ends exactly full.
       m_progressRenaming.Maximum  = astrRenameListOld.Length;
@@ -626,26 +629,36 @@ namespace Selbera.Machinery.ImageRenamer
         strTempNumber = 
           strTempNumber.Substring(1);
 
-        // The bitmap is opened only to read its size. Disposing it before the rename releases the
-        // file, which GDI+ otherwise keeps open while the Bitmap lives.
-        Bitmap bmpTemp = new Bitmap(strOriginalPath);
-        iImageWidth = bmpTemp.Width;
-        iImageHeight = bmpTemp.Height;
-        bmpTemp.Dispose();
+        // A file that cannot be read as an image or renamed (one already renamed, say) keeps its
+        // name, is counted, and the other files and the log go on.
+        try
+        {
+          // The bitmap is opened only to read its size. Disposing it before the rename releases the
+          // file, which GDI+ otherwise keeps open while the Bitmap lives.
+          Bitmap bmpTemp = new Bitmap(strOriginalPath);
+          iImageWidth = bmpTemp.Width;
+          iImageHeight = bmpTemp.Height;
+          bmpTemp.Dispose();
 
-        strImageDimensions = iImageWidth + "x" + iImageHeight;
-        strAspectRatioCode = GetAspectRatioCode(iImageWidth,iImageHeight);
+          strImageDimensions = iImageWidth + "x" + iImageHeight;
+          strAspectRatioCode = GetAspectRatioCode(iImageWidth,iImageHeight);
 
-        strTempNewName = GetNewName(
-          m_strPrefix, strTempNumber, astrRenameListOld[FileNumber], strImageDimensions, strAspectRatioCode,
-          m_strSuffix, Path.GetExtension(strOriginalPath));
+          strTempNewName = GetNewName(
+            m_strPrefix, strTempNumber, astrRenameListOld[FileNumber], strImageDimensions, strAspectRatioCode,
+            m_strSuffix, Path.GetExtension(strOriginalPath));
 
-        astrRenameListNew[FileNumber] = strTempNewName;
+          astrRenameListNew[FileNumber] = strTempNewName;
 
-        // A name identical to the old one is left untouched rather than renamed onto itself.
-        if (astrRenameListNew[FileNumber] != astrRenameListOld[FileNumber])
-        {        
-          FileManagement.RenameFile(strOriginalPath, strTempNewName);
+          // A name identical to the old one is left untouched rather than renamed onto itself.
+          if (astrRenameListNew[FileNumber] != astrRenameListOld[FileNumber])
+          {        
+            FileManagement.RenameFile(strOriginalPath, strTempNewName);
+          }
+        }
+        catch (Exception)
+        {
+          astrRenameListNew[FileNumber] = astrRenameListOld[FileNumber];
+          iNotRenamed++;
         }
 
         m_progressRenaming.Value = m_progressRenaming.Value + 1;
@@ -663,6 +676,7 @@ namespace Selbera.Machinery.ImageRenamer
       
       MessageBox.Show(this,           
         "Your files have been renamed." + 
+        (iNotRenamed > 0 ? "\n" + iNotRenamed + " files could not be read or renamed and keep their names." : "") +
         "\nA log of all renamed files has been saved in the directory.",
         "All done", 
         MessageBoxButtons.OK, 
@@ -952,15 +966,17 @@ namespace Selbera.Machinery.ImageRenamer
       string h;
       string n;
       string s;
+      // Every field comes from one reading of the clock.
+      DateTime now = DateTime.Now;
 
-      y = DateTime.Now.Year.ToString();
+      y = now.Year.ToString();
       // Month, day, hour, minute and second are padded to two digits the same way. For example,
       // month 3 becomes "103", then "03".
-      m = Convert.ToString(100 + DateTime.Now.Month).Substring(1);
-      d = Convert.ToString(100 + DateTime.Now.Day).Substring(1);
-      h = Convert.ToString(100 + DateTime.Now.Hour).Substring(1);
-      n = Convert.ToString(100 + DateTime.Now.Minute).Substring(1);
-      s = Convert.ToString(100 + DateTime.Now.Second).Substring(1);
+      m = Convert.ToString(100 + now.Month).Substring(1);
+      d = Convert.ToString(100 + now.Day).Substring(1);
+      h = Convert.ToString(100 + now.Hour).Substring(1);
+      n = Convert.ToString(100 + now.Minute).Substring(1);
+      s = Convert.ToString(100 + now.Second).Substring(1);
 
       return y+m+d+h+n+s;
     }

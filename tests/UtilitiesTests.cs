@@ -97,6 +97,10 @@ namespace Selbera.Tests
       Assert.Equal(new[] { "|", "|ab|", "|ab||", "|ab||cd|", "|ab||cd|e|" }, Delimiter.SubstringsFromStart("|", line));
       Assert.Equal(Delimiter.SubstringsFromStart("|", line), Delimiter.SubstringsFromStart(positions, line));
       Assert.Empty(Delimiter.Data(new int[0], line));
+      Assert.Empty(Delimiter.Data(",", "abc"));
+      Assert.Equal(new[] { "a", "bc" }, Delimiter.Data("::", "::a::bc::"));
+      Assert.Equal(new[] { 1 }, Delimiter.Positions("--", "a---b"));
+      Assert.Equal(new[] { "::", "::a::" }, Delimiter.SubstringsFromStart("::", "::a::"));
     }
 
     [Fact]
@@ -132,7 +136,7 @@ namespace Selbera.Tests
       Write("notes.txt", "second");
       Assert.Equal("second", resource.Content);
       Write("notes.txt", "");
-      Assert.Equal("second", resource.Content);
+      Assert.Equal("", resource.Content);
 
       resource.Path = Path.Combine(folder, "gone.txt");
       Assert.Equal("welterelResource could not find the file " + resource.Path, resource.Content);

@@ -26,9 +26,9 @@ namespace Selbera.Utilities
 				{
 					break;
 				}
-				// Searching resumes one character past the last hit, so every occurrence is found
-				// and none is counted twice.
-				intStartPos = i+1;
+				// Searching resumes just past the delimiter found (one character for an empty one),
+				// so no two occurrences overlap and none is counted twice.
+				intStartPos = i+Math.Max(delimiter.Length, 1);
 
 				iFilled++;
 				positions = ArrayObject.ReDimension(positions, iFilled);
@@ -62,13 +62,13 @@ namespace Selbera.Utilities
 		public static string[] Data(string delimiter, string strDelimitedData)
 		{
 			int[] aintDelimiterPositions = Positions(delimiter, strDelimitedData);
-			string[] strData = new string[aintDelimiterPositions.Length -1];
+			string[] strData = new string[Math.Max(aintDelimiterPositions.Length - 1, 0)];
 			int i_start = 0;
 			int i_length = 0;
 
 			for(int i = 0; i < aintDelimiterPositions.Length - 1;i++)
 			{
-				i_start = (aintDelimiterPositions[i]+1);
+				i_start = (aintDelimiterPositions[i]+delimiter.Length);
 				i_length = (aintDelimiterPositions[i+1]-i_start);
 				strData[i] = strDelimitedData.Substring(i_start, i_length);
 			} // END FOR
@@ -102,7 +102,7 @@ namespace Selbera.Utilities
 			for(int i = 0; i < ix.Length; i++)
 			{
 				strData = ArrayObject.ReDimension(strData, i + 1);
-				strData[i] = stringLine.Substring(0, (ix[i] +1) );
+				strData[i] = stringLine.Substring(0, (ix[i] +delimiter.Length) );
 
 			} // END FOR
 			return(strData);

@@ -69,6 +69,7 @@ namespace Selbera.Utilities {
 			catch (Exception ex)
 			{
 				Console.WriteLine("The file was not moved: {0}", ex.ToString());
+				throw;
 			}
 		}
 	}

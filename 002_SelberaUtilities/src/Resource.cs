@@ -44,9 +44,12 @@ namespace Selbera.Utilities {
 				FileStream fStream = new FileStream(this.mstrfilePath, FileMode.Open, FileAccess.Read);
 				try	{
 					StreamReader sr = new StreamReader(fStream);				
-					// An empty file leaves the previously held content unchanged.
+					// An empty file gives empty content.
 					if (sr.Peek() > -1)	{
 						this.mstrfileContent = sr.ReadToEnd();
+					}
+					else	{
+						this.mstrfileContent = "";
 					}
 					fStream.Close();
 				}

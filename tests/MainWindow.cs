@@ -26,7 +26,7 @@ namespace Selbera.Tests
     {
       Directory.CreateDirectory(Folder);
       foreach (string shipped in new[] { "ImageRenamer.xml", "Documentation.chm" })
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_SelberaMachineryImageRenamer", shipped),
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../Selbera.Machinery.ImageRenamer", shipped),
           Path.Combine(Folder, shipped));
     }
 

@@ -51,7 +51,7 @@ namespace Selbera.Tests
       int port = ((IPEndPoint)probe.LocalEndpoint).Port;
       probe.Stop();
       string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-        "../../../../002_SelberaUtilities/web/start.sh"));
+        "../../../../Selbera.Utilities/web/start.sh"));
       Process host = Process.Start(new ProcessStartInfo("bash", script + " " + port)
         { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(script) });
       try

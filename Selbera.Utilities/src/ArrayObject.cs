@@ -13,11 +13,11 @@ public class ArrayObject
     // The counters are long while lengths are int. Array indexing accepts long, and no count here
     // can exceed the int new length.
     long i;
-    sbyte[] Tempstr;
+    sbyte[] NewArray;
     long minVar;
 
        // copy the old array
-        Tempstr = new sbyte[arrNewLength];
+        NewArray = new sbyte[arrNewLength];
 
         // The new array is allocated before OldArray is read. A negative arrNewLength therefore
         // throws OverflowException before any copy. A null OldArray throws NullReferenceException
@@ -39,21 +39,21 @@ public class ArrayObject
         // An arrNewLength of 0 makes minVar 0, so the loop is skipped and an empty array is
         // returned.
         for (i = 0; i < minVar; i++)
-            Tempstr[i] = OldArray[i];
+            NewArray[i] = OldArray[i];
 
         // OldArray is never written to. Callers must keep the returned array, because the one they
         // passed in keeps its old size.
-        return Tempstr;
+        return NewArray;
     }
 
 static public byte[] ReDimension(byte[] OldArray, int arrNewLength)
 {
 long i;
-byte[] Tempstr;
+byte[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new byte[arrNewLength];
+    NewArray = new byte[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -65,19 +65,19 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public short[] ReDimension(short[] OldArray, int arrNewLength)
 {
 long i;
-short[] Tempstr;
+short[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new short[arrNewLength];
+    NewArray = new short[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -89,19 +89,19 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public ushort[] ReDimension(ushort[] OldArray, int arrNewLength)
 {
 long i;
-ushort[] Tempstr;
+ushort[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new ushort[arrNewLength];
+    NewArray = new ushort[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -113,19 +113,19 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public int[] ReDimension(int[] OldArray, int arrNewLength)
 {
 long i;
-int[] Tempstr;
+int[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new int[arrNewLength];
+    NewArray = new int[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -137,19 +137,19 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public uint[] ReDimension(uint[] OldArray, int arrNewLength)
 {
 long i;
-uint[] Tempstr;
+uint[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new uint[arrNewLength];
+    NewArray = new uint[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -161,19 +161,19 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public long[] ReDimension(long[] OldArray, int arrNewLength)
 {
 long i;
-long[] Tempstr;
+long[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new long[arrNewLength];
+    NewArray = new long[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -185,19 +185,19 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public ulong[] ReDimension(ulong[] OldArray, int arrNewLength)
 {
 long i;
-ulong[] Tempstr;
+ulong[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new ulong[arrNewLength];
+    NewArray = new ulong[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -209,9 +209,9 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -220,11 +220,11 @@ long minVar;
 static public char[] ReDimension(char[] OldArray, int arrNewLength)
 {
 long i;
-char[] Tempstr;
+char[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new char[arrNewLength];
+    NewArray = new char[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -236,20 +236,20 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 
 static public float[] ReDimension(float[] OldArray, int arrNewLength)
 {
 long i;
-float[] Tempstr;
+float[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new float[arrNewLength];
+    NewArray = new float[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -261,9 +261,9 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -272,11 +272,11 @@ long minVar;
 static public double[] ReDimension(double[] OldArray, int arrNewLength)
 {
 long i;
-double[] Tempstr;
+double[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new double[arrNewLength];
+    NewArray = new double[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -288,9 +288,9 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -299,11 +299,11 @@ long minVar;
 static public bool[] ReDimension(bool[] OldArray, int arrNewLength)
 {
 long i;
-bool[] Tempstr;
+bool[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new bool[arrNewLength];
+    NewArray = new bool[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -315,9 +315,9 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -326,11 +326,11 @@ long minVar;
 static public decimal[] ReDimension(decimal[] OldArray, int arrNewLength)
 {
 long i;
-decimal[] Tempstr;
+decimal[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new decimal[arrNewLength];
+    NewArray = new decimal[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -342,9 +342,9 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -353,11 +353,11 @@ long minVar;
 static public string[] ReDimension(string[] OldArray, int arrNewLength)
 {
 long i;
-string[] Tempstr;
+string[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new string[arrNewLength];
+    NewArray = new string[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -369,9 +369,9 @@ long minVar;
     }
 
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -383,11 +383,11 @@ long minVar;
 static public object[] ReDimension(object[] OldArray, int arrNewLength)
 {
 long i;
-object[] Tempstr;
+object[] NewArray;
 long minVar;
 
    // copy the old array
-    Tempstr = new object[arrNewLength];
+    NewArray = new object[arrNewLength];
 
     if (OldArray.Length < arrNewLength)
     {
@@ -401,19 +401,19 @@ long minVar;
     // Only references are copied, so the old and new arrays share the same element objects. A
     // change made to an object through one array shows through the other.
     for (i = 0; i < minVar; i++)
-        Tempstr[i] = OldArray[i];
+        NewArray[i] = OldArray[i];
 
-    return Tempstr;
+    return NewArray;
 }
 //Redimmention of two dimension arrays
 static public sbyte[,] ReDimension(sbyte[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-sbyte[,] Tempstr;
+sbyte[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new sbyte[arr1stDimLength, arr2ndDimLength];
+    NewArray = new sbyte[arr1stDimLength, arr2ndDimLength];
     // For a dimension that starts at index 0, GetUpperBound(d) + 1 is its length, so this test is
     // the same as old length < new length, and minVar0 ends as the smaller of the two. Example:
     // old upper bound 2 (length 3) and new length 4 give 2 < 3, so minVar0 = 3. An empty old
@@ -447,23 +447,23 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
     // OldArray is left unchanged. A null OldArray throws NullReferenceException at the first
     // GetUpperBound, after the new array is already allocated. Any negative length throws at the
     // allocation, before that.
-    return Tempstr;
+    return NewArray;
 }
 
 static public byte[,] ReDimension(byte[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-byte[,] Tempstr;
+byte[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new byte[arr1stDimLength, arr2ndDimLength];
+    NewArray = new byte[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -485,20 +485,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public short[,] ReDimension(short[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-short[,] Tempstr;
+short[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new short[arr1stDimLength, arr2ndDimLength];
+    NewArray = new short[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -520,20 +520,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public ushort[,] ReDimension(ushort[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-ushort[,] Tempstr;
+ushort[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new ushort[arr1stDimLength, arr2ndDimLength];
+    NewArray = new ushort[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -555,20 +555,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public int[,] ReDimension(int[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-int[,] Tempstr;
+int[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new int[arr1stDimLength, arr2ndDimLength];
+    NewArray = new int[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -590,20 +590,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public uint[,] ReDimension(uint[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-uint[,] Tempstr;
+uint[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new uint[arr1stDimLength, arr2ndDimLength];
+    NewArray = new uint[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -625,20 +625,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public long[,] ReDimension(long[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-long[,] Tempstr;
+long[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new long[arr1stDimLength, arr2ndDimLength];
+    NewArray = new long[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -660,20 +660,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public ulong[,] ReDimension(ulong[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-ulong[,] Tempstr;
+ulong[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new ulong[arr1stDimLength, arr2ndDimLength];
+    NewArray = new ulong[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -695,20 +695,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public char[,] ReDimension(char[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-char[,] Tempstr;
+char[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new char[arr1stDimLength, arr2ndDimLength];
+    NewArray = new char[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -730,20 +730,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public float[,] ReDimension(float[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-float[,] Tempstr;
+float[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new float[arr1stDimLength, arr2ndDimLength];
+    NewArray = new float[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -765,20 +765,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public double[,] ReDimension(double[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-double[,] Tempstr;
+double[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new double[arr1stDimLength, arr2ndDimLength];
+    NewArray = new double[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -800,20 +800,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public bool[,] ReDimension(bool[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-bool[,] Tempstr;
+bool[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new bool[arr1stDimLength, arr2ndDimLength];
+    NewArray = new bool[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -835,20 +835,20 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public decimal[,] ReDimension(decimal[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-decimal[,] Tempstr;
+decimal[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new decimal[arr1stDimLength, arr2ndDimLength];
+    NewArray = new decimal[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -870,10 +870,10 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -882,11 +882,11 @@ long minVar0, minVar1;
 static public string[,] ReDimension(string[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-string[,] Tempstr;
+string[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new string[arr1stDimLength, arr2ndDimLength];
+    NewArray = new string[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -908,10 +908,10 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -921,11 +921,11 @@ long minVar0, minVar1;
 static public object[,] ReDimension(object[,] OldArray, int arr1stDimLength, int arr2ndDimLength)
 {
 long i, j;
-object[,] Tempstr;
+object[,] NewArray;
 long minVar0, minVar1;
 
    // copy the old array 
-    Tempstr = new object[arr1stDimLength, arr2ndDimLength];
+    NewArray = new object[arr1stDimLength, arr2ndDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -947,10 +947,10 @@ long minVar0, minVar1;
     for (i = 0; i < minVar0; i++)
     {
         for (j = 0; j < minVar1; j++)
-            Tempstr[i, j] = OldArray[i, j];
+            NewArray[i, j] = OldArray[i, j];
     }
 
-    return Tempstr;
+    return NewArray;
 }
 //Redimension for 3 dimension array
 static public sbyte[,,] ReDimension(sbyte[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
@@ -958,11 +958,11 @@ static public sbyte[,,] ReDimension(sbyte[,,] OldArray, int arr1stDimLength, int
 // The three limits are computed before any copy, so the loops never index past the smaller array
 // in any dimension.
 long i, j, k;
-sbyte[,,] Tempstr;
+sbyte[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new sbyte[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new sbyte[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1000,23 +1000,23 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
     // As with the other ranks, OldArray is left unchanged and only the returned array has the new
     // size.
-    return Tempstr;
+    return NewArray;
 }
 
 static public byte[,,] ReDimension(byte[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-byte[,,] Tempstr;
+byte[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new byte[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new byte[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1049,21 +1049,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public short[,,] ReDimension(short[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-short[,,] Tempstr;
+short[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new short[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new short[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1096,21 +1096,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public ushort[,,] ReDimension(ushort[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-ushort[,,] Tempstr;
+ushort[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new ushort[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new ushort[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1143,21 +1143,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public int[,,] ReDimension(int[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-int[,,] Tempstr;
+int[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new int[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new int[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1190,21 +1190,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public uint[,,] ReDimension(uint[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-uint[,,] Tempstr;
+uint[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new uint[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new uint[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1237,21 +1237,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public long[,,] ReDimension(long[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-long[,,] Tempstr;
+long[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new long[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new long[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1284,21 +1284,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public ulong[,,] ReDimension(ulong[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-ulong[,,] Tempstr;
+ulong[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new ulong[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new ulong[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1331,21 +1331,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public char[,,] ReDimension(char[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-char[,,] Tempstr;
+char[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new char[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new char[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1378,21 +1378,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public float[,,] ReDimension(float[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-float[,,] Tempstr;
+float[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new float[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new float[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1425,21 +1425,21 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 static public double[,,] ReDimension(double[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-double[,,] Tempstr;
+double[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new double[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new double[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1472,11 +1472,11 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -1485,11 +1485,11 @@ long minVar0, minVar1, minVar2;
 static public bool[,,] ReDimension(bool[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-bool[,,] Tempstr;
+bool[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new bool[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new bool[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1522,11 +1522,11 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -1535,11 +1535,11 @@ long minVar0, minVar1, minVar2;
 static public decimal[,,] ReDimension(decimal[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-decimal[,,] Tempstr;
+decimal[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new decimal[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new decimal[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1572,11 +1572,11 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -1585,11 +1585,11 @@ long minVar0, minVar1, minVar2;
 static public string[,,] ReDimension(string[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-string[,,] Tempstr;
+string[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new string[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new string[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1622,11 +1622,11 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 
 /// <summary>
@@ -1636,11 +1636,11 @@ long minVar0, minVar1, minVar2;
 static public object[,,] ReDimension(object[,,] OldArray, int arr1stDimLength, int arr2ndDimLength, int arr3rdDimLength)
 {
 long i, j, k;
-object[,,] Tempstr;
+object[,,] NewArray;
 long minVar0, minVar1, minVar2;
 
    // copy the old array 
-    Tempstr = new object[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
+    NewArray = new object[arr1stDimLength, arr2ndDimLength, arr3rdDimLength];
     if (OldArray.GetUpperBound(0) < arr1stDimLength - 1)
     {
         minVar0 = OldArray.GetUpperBound(0) + 1;
@@ -1673,11 +1673,11 @@ long minVar0, minVar1, minVar2;
         for (i = 0; i < minVar0; i++)
         {
             for (j = 0; j < minVar1; j++)
-                Tempstr[i, j, k] = OldArray[i, j, k];
+                NewArray[i, j, k] = OldArray[i, j, k];
         }
     }
 
-    return Tempstr;
+    return NewArray;
 }
 }
 }

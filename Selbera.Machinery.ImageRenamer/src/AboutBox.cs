@@ -14,7 +14,7 @@ namespace Selbera.Machinery.ImageRenamer
     #region Member Controls
     
       private System.Windows.Forms.Label m_lblAbout;
-      private System.Windows.Forms.Label label1;
+      private System.Windows.Forms.Label m_lblCopyright;
       private System.Windows.Forms.LinkLabel m_llblSelbera;
     
     #endregion
@@ -57,7 +57,7 @@ namespace Selbera.Machinery.ImageRenamer
   {
       System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(AboutBox));
       this.m_lblAbout = new System.Windows.Forms.Label();
-      this.label1 = new System.Windows.Forms.Label();
+      this.m_lblCopyright = new System.Windows.Forms.Label();
       this.m_llblSelbera = new System.Windows.Forms.LinkLabel();
       this.SuspendLayout();
 
@@ -71,14 +71,14 @@ namespace Selbera.Machinery.ImageRenamer
       this.m_lblAbout.TabIndex = 0;
       this.m_lblAbout.Text = "Selbera Image Renamer              Version 3.2";
 
-      // label1
-      this.label1.BackColor = System.Drawing.Color.Transparent;
-      this.label1.ForeColor = System.Drawing.Color.Black;
-      this.label1.Location = new System.Drawing.Point(8, 60);
-      this.label1.Name = "label1";
-      this.label1.Size = new System.Drawing.Size(280, 16);
-      this.label1.TabIndex = 2;
-      this.label1.Text = "Copyright Selbera 2000-2003. All rights reserved.";
+      // m_lblCopyright
+      this.m_lblCopyright.BackColor = System.Drawing.Color.Transparent;
+      this.m_lblCopyright.ForeColor = System.Drawing.Color.Black;
+      this.m_lblCopyright.Location = new System.Drawing.Point(8, 60);
+      this.m_lblCopyright.Name = "m_lblCopyright";
+      this.m_lblCopyright.Size = new System.Drawing.Size(280, 16);
+      this.m_lblCopyright.TabIndex = 2;
+      this.m_lblCopyright.Text = "Copyright Selbera 2000-2003. All rights reserved.";
 
       // m_llblSelbera
       this.m_llblSelbera.ActiveLinkColor = System.Drawing.Color.WhiteSmoke;
@@ -99,7 +99,7 @@ namespace Selbera.Machinery.ImageRenamer
       this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
       this.ClientSize = new System.Drawing.Size(298, 199);
       this.Controls.Add(this.m_llblSelbera);
-      this.Controls.Add(this.label1);
+      this.Controls.Add(this.m_lblCopyright);
       this.Controls.Add(this.m_lblAbout);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;

@@ -724,8 +724,8 @@ namespace Selbera.Machinery.ImageRenamer
 
     private void m_miOptionsEditARcodes_Click(object sender, System.EventArgs e)
     {
-      AspectRatioCodes AspectRatioCodes = new AspectRatioCodes();
-      AspectRatioCodes.ShowDialog(this);
+      AspectRatioCodes aspectRatioCodes = new AspectRatioCodes();
+      aspectRatioCodes.ShowDialog(this);
       // The codes are re-read from the preferences file after the dialog closes, as with the
       // delimiters.
       GetAspectRatioCodes();
